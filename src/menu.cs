@@ -32,7 +32,7 @@ public class menu : MonoBehaviour
 	[NonSerialized] public static AndroidJavaClass pluginClass;
 	[NonSerialized] public static AndroidJavaObject jObject;
 	
-	public menu ()
+	public void Awake ()
 	{
 		// Screen size is read once here, so layout does not follow later resolution or orientation
 		// changes.

@@ -57,6 +57,7 @@ namespace UnityEngine
 	{
 		public MonoBehaviour ()
 		{
+			Screen.loading = true;
 			// As Unity's serializer does from the scene, a component's public styles start filled.
 			foreach (var field in GetType ().GetFields ())
 				if (field.FieldType == typeof (GUIStyle))
@@ -71,7 +72,18 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width = 1280, height = 720;
+		internal static bool loading;
+		public static int width { get { return Size (1280); } }
+		public static int height { get { return Size (720); } }
+
+		// As in Unity, the screen can't be read while the scene constructs its components, only from
+		// Awake on.
+		static int Size (int size)
+		{
+			if (loading)
+				throw new InvalidOperationException ("Screen is not allowed to be read from a MonoBehaviour constructor; read it in Awake or Start");
+			return size;
+		}
 	}
 
 	public static class Input
@@ -181,13 +193,15 @@ namespace UnityEngine
 		}
 	}
 
-	// The engine's player loop: Start once, then a frame a line of input, Update then OnGUI, called
-	// by name as Unity does, until the input ends or the application quits.
+	// The engine's player loop: Awake and Start once, then a frame a line of input, Update then OnGUI,
+	// called by name as Unity does, until the input ends or the application quits.
 	public static class PlayerLoop
 	{
 		public static void Run (MonoBehaviour script, TextReader input)
 		{
 			Application.quitting = false;
+			Screen.loading = false;
+			Call (script, "Awake");
 			Call (script, "Start");
 			for (string line; !Application.quitting && (line = input.ReadLine ()) != null;) {
 				var w = line.Split (' ');
